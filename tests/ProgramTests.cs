@@ -54,6 +54,7 @@ namespace CALNODOR.Tests {
             };
             Thread ui = new Thread(() => Call("Main", (object)new[] { "alice", "secret" }));
             ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
             ui.Start();
             Assert.True(ui.Join(30000));
 
