@@ -63,16 +63,14 @@ namespace CALNODOR {
 
         static void Application_ThreadException(object sender, ThreadExceptionEventArgs e)
         {
-            string ss = GetExceptionMsg(e.Exception, e.ToString());
-            XtraMessageBox.Show(ss, "系统出现操作错误", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            XtraMessageBox.Show(GetExceptionMsg(e.Exception, e.ToString()), "系统出现操作错误", MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 
         static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
         {
             // ExceptionObject can be something other than an Exception, in which case the cast
             // yields null and the event args text is used instead.
-            string ss = GetExceptionMsg(e.ExceptionObject as Exception, e.ToString());
-            XtraMessageBox.Show(ss, "系统出现操作错误", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            XtraMessageBox.Show(GetExceptionMsg(e.ExceptionObject as Exception, e.ToString()), "系统出现操作错误", MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 
         /// <summary>
